@@ -3,6 +3,10 @@ using Microsoft.Exchange.WebServices.Data;
 using MRG.Controls.UI;
 using Paravit;
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using vsCommanApi;
@@ -12,6 +16,46 @@ namespace vMailOutlookToGmailMigration
 {
     public partial class vMailOutlookToGmailMigration : Form
     {
+        #region Field
+        private string OSTFilePath = "";
+        private IProgressCallback callback = null;
+        private bool scanningProcess = false;
+        private bool abortProcess = false;
+        private List<clsFolderList> FolderList = new List<clsFolderList>();
+        private List<clsFolderList> FolderListMail = new List<clsFolderList>();
+        private List<clsFolderList> FolderListContact = new List<clsFolderList>();
+        private List<clsFolderList> FolderListCalendar = new List<clsFolderList>();
+        private List<clsFolderList> FolderListTask = new List<clsFolderList>();
+        private List<clsFolderList> FolderListNotes = new List<clsFolderList>();
+        private List<clsFolderList> FolderListJournal = new List<clsFolderList>();
+        private List<sourceFileList> sourceFileListData = new List<sourceFileList>();
+        private clsFolderList currentFolderInfo = null;
+        private List<Aspose.Email.Mapi.MapiMessage> tempMessageList = new List<Aspose.Email.Mapi.MapiMessage>();
+        private string EDBTempPath = "";
+        private string CurrentNavBar = "";
+        private ProductDetails pd = new ProductDetails();
+        private string SoftwareAs = "";
+        private IconListManager _iconListManager;
+        private Control MailFrom;
+        #endregion
+
+        #region Constructor
+        public vMailOutlookToGmailMigration()
+        {
+            InitializeComponent();
+            // Blank placeholder icons, one per kind that GetImageIndex tells apart.
+            for (int i = 0; i < 11; i++)
+            {
+                imageList1.Images.Add(new Bitmap(16, 16));
+            }
+            listView1.SmallImageList = new ImageList();
+            _iconListManager = new IconListManager(listView1.SmallImageList);
+            MailFrom = this;
+            EDBTempPath = Path.Combine(Path.GetTempPath(), "vMailOutlookToGmailMigration") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(EDBTempPath);
+        }
+        #endregion
+
         #region Event
         /// <summary>
         /// Fills the six category trees from every file in sourceFileListData and reports progress
@@ -1556,6 +1600,333 @@ namespace vMailOutlookToGmailMigration
                 HasCheckedChildNodes(e.Node, false);
             }
             treeViewJournal.EndUpdate();
+        }
+        #endregion
+
+        #region Event Handler
+        /// <summary>
+        /// Asks for one or more PST/OST files and, on OK, replaces what was loaded by them: the
+        /// trees, the folder lists, the item list and the preview are cleared and bw_DoWork scans
+        /// the files on the thread pool behind a progress window. Cancel changes nothing.
+        /// </summary>
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog openFileDialog = new OpenFileDialog())
+            {
+                openFileDialog.Multiselect = true;
+                openFileDialog.Filter = "Outlook Data Files (*.pst;*.ost)|*.pst;*.ost|All Files (*.*)|*.*";
+                if (openFileDialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                sourceFileListData.Clear();
+                foreach (TreeView treeView in new TreeView[] { treeView1, treeViewMails, treeViewContact, treeViewCalendar, treeViewTask, treeViewNotes, treeViewJournal })
+                {
+                    treeView.Nodes.Clear();
+                }
+                FolderList = new List<clsFolderList>();
+                FolderListMail.Clear();
+                FolderListContact.Clear();
+                FolderListCalendar.Clear();
+                FolderListTask.Clear();
+                FolderListNotes.Clear();
+                FolderListJournal.Clear();
+                currentFolderInfo = null;
+                fastObjectListView1.SetObjects(null);
+                textBoxszFrom.Text = textBoxszTo.Text = textBoxszCc.Text = textBoxszSubject.Text = textBoxszDate.Text = "";
+                listView1.Items.Clear();
+                foreach (string fileName in openFileDialog.FileNames)
+                {
+                    sourceFileListData.Add(new sourceFileList { FilePath = fileName, FolderList = new List<clsFolderList>() });
+                }
+                ProgressWindow progressWindow = new ProgressWindow();
+                ThreadPool.QueueUserWorkItem(new WaitCallback(bw_DoWork), progressWindow);
+                progressWindow.ShowDialog();
+            }
+        }
+        /// <summary>
+        /// Records which view is shown: "Folders", "Mail", "Contact", "Calendar", "Task", "Notes"
+        /// or "Journal", the names toolStripButton2_Click tells apart.
+        /// </summary>
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CurrentNavBar = tabControl1.SelectedTab.Text;
+        }
+        /// <summary>
+        /// Shows the selected item of the list in the preview pane.
+        /// </summary>
+        private void fastObjectListView1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            OSTPSTMailView(fastObjectListView1.SelectedObject as ExMailHeaderClass);
+        }
+        /// <summary>
+        /// Clears abortProcess and previews the selected folder of the all-folders tree. Errors
+        /// show only the message text and are not rethrown.
+        /// </summary>
+        private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            try
+            {
+                abortProcess = false;
+                TreeNode treeNode = treeView1.SelectedNode;
+                TreeMessagePreview(treeNode);
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.Message.ToString());
+            }
+        }
+        /// <summary>
+        /// Passes the node's new check state down, with repainting held for the duration.
+        /// </summary>
+        private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            treeView1.BeginUpdate();
+            if (e.Node.Checked == true)
+            {
+                HasCheckedChildNodes(e.Node, true);
+            }
+            else
+            {
+                HasCheckedChildNodes(e.Node, false);
+            }
+            treeView1.EndUpdate();
+        }
+        /// <summary>
+        /// Passes the mail node's new check state down, with repainting held for the duration.
+        /// </summary>
+        private void treeViewMails_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            treeViewMails.BeginUpdate();
+            if (e.Node.Checked == true)
+            {
+                HasCheckedChildNodes(e.Node, true);
+            }
+            else
+            {
+                HasCheckedChildNodes(e.Node, false);
+            }
+            treeViewMails.EndUpdate();
+        }
+        /// <summary>
+        /// Passes the notes node's new check state down, with repainting held for the duration.
+        /// </summary>
+        private void treeViewNotes_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            treeViewNotes.BeginUpdate();
+            if (e.Node.Checked == true)
+            {
+                HasCheckedChildNodes(e.Node, true);
+            }
+            else
+            {
+                HasCheckedChildNodes(e.Node, false);
+            }
+            treeViewNotes.EndUpdate();
+        }
+        /// <summary>
+        /// Passes the task node's new check state down, with repainting held for the duration.
+        /// </summary>
+        private void treeViewTask_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            treeViewTask.BeginUpdate();
+            if (e.Node.Checked == true)
+            {
+                HasCheckedChildNodes(e.Node, true);
+            }
+            else
+            {
+                HasCheckedChildNodes(e.Node, false);
+            }
+            treeViewTask.EndUpdate();
+        }
+        #endregion
+
+        #region Function
+        /// <summary>
+        /// Opens the file (an exception if it is no PST/OST file, before anything is added), adds
+        /// its root to treeView1 and one node per folder below it, parent before child, and fills
+        /// fL.FolderList with each folder, its full path and its node in treeView1.
+        /// </summary>
+        private void StartOSTPSTScaningProcess(sourceFileList fL)
+        {
+            PersonalStorage personalStorage = PersonalStorage.FromFile(fL.FilePath);
+            FolderInfo rootFolder = personalStorage.RootFolder;
+            fL.FolderList = new List<clsFolderList>();
+            TreeNode rootNode = null;
+            MailFrom.Invoke(new MethodInvoker(delegate
+            {
+                rootNode = treeView1.Nodes.Add(fL.FilePath);
+            }));
+            AddFolderNodes(fL, rootFolder, rootNode);
+        }
+        private void AddFolderNodes(sourceFileList fL, FolderInfo folderInfo, TreeNode parentNode)
+        {
+            foreach (FolderInfo subFolder in folderInfo.GetSubFolders())
+            {
+                string displayName = subFolder.DisplayName;
+                int imageIndex = GetImageIndex(displayName, subFolder.ContainerClass);
+                if (callback != null)
+                {
+                    callback.SetText("Please wait - Scanning [" + displayName + "]");
+                }
+                clsFolderList folderList = new clsFolderList();
+                folderList.folderInfo = subFolder;
+                MailFrom.Invoke(new MethodInvoker(delegate
+                {
+                    folderList.TreeNode = parentNode.Nodes.Add(displayName, displayName, imageIndex, imageIndex);
+                    folderList.FullPath = folderList.TreeNode.FullPath;
+                }));
+                fL.FolderList.Add(folderList);
+                AddFolderNodes(fL, subFolder, folderList.TreeNode);
+            }
+        }
+        /// <summary>
+        /// The index in imageList1 of the icon for a folder of this name and container class.
+        /// </summary>
+        private int GetImageIndex(string name, string containerClass)
+        {
+            string folderClass = (containerClass ?? "").ToLower();
+            if (folderClass.Contains("contact")) return 1;
+            if (folderClass.Contains("appointment")) return 2;
+            if (folderClass.Contains("task")) return 3;
+            if (folderClass.Contains("stickynote")) return 4;
+            if (folderClass.Contains("journal")) return 5;
+            switch ((name ?? "").ToLower())
+            {
+                case "inbox": return 6;
+                case "sent items": return 7;
+                case "deleted items": return 8;
+                case "outbox": return 9;
+                case "drafts": return 10;
+            }
+            return 0;
+        }
+        /// <summary>
+        /// Sets the check box of every node below treeNode, all levels down, to nodeChecked.
+        /// </summary>
+        private void HasCheckedChildNodes(TreeNode treeNode, bool nodeChecked)
+        {
+            foreach (TreeNode node in treeNode.Nodes)
+            {
+                node.Checked = nodeChecked;
+                HasCheckedChildNodes(node, nodeChecked);
+            }
+        }
+        /// <summary>
+        /// Lists the items of the folder whose full path is the node's: one row per message with
+        /// its index, sender, subject and delivery time. A node that is no folder empties the list.
+        /// </summary>
+        private void TreeMessagePreview(TreeNode treeNode)
+        {
+            currentFolderInfo = null;
+            tempMessageList = new List<Aspose.Email.Mapi.MapiMessage>();
+            List<ExMailHeaderClass> headerList = new List<ExMailHeaderClass>();
+            if (treeNode != null)
+            {
+                foreach (sourceFileList fL in sourceFileListData)
+                {
+                    foreach (clsFolderList folder in fL.FolderList ?? new List<clsFolderList>())
+                    {
+                        if (folder.FullPath == treeNode.FullPath)
+                        {
+                            currentFolderInfo = folder;
+                        }
+                    }
+                }
+            }
+            if (currentFolderInfo != null)
+            {
+                if (currentFolderInfo.MessageList == null)
+                {
+                    currentFolderInfo.MessageList = new List<Aspose.Email.Mapi.MapiMessage>(currentFolderInfo.folderInfo.EnumerateMapiMessages());
+                }
+                tempMessageList = currentFolderInfo.MessageList;
+                for (int i = 0; i < tempMessageList.Count; i++)
+                {
+                    headerList.Add(new ExMailHeaderClass
+                    {
+                        szNo = i,
+                        szFrom = tempMessageList[i].SenderName,
+                        szSubject = tempMessageList[i].Subject,
+                        szDate = tempMessageList[i].DeliveryTime.ToString()
+                    });
+                }
+            }
+            fastObjectListView1.SetObjects(headerList);
+        }
+        private bool ByteArrayToFile(string _FileName, byte[] _ByteArray)
+        {
+            try
+            {
+                using (FileStream fileStream = new FileStream(_FileName, FileMode.Create, FileAccess.Write))
+                {
+                    fileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                }
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// The RTF text converted to HTML.
+        /// </summary>
+        private string HTMLFromRtf(string rtf)
+        {
+            return RtfPipe.Rtf.ToHtml(rtf);
+        }
+        /// <summary>
+        /// The encoding of a code page given by number ("1252") or by name ("utf-8"); the
+        /// system's default when there is none of that name.
+        /// </summary>
+        private static Encoding LoadEncodingPage(string CodePageValue)
+        {
+            try
+            {
+                int codePage;
+                if (int.TryParse(CodePageValue, out codePage))
+                {
+                    return Encoding.GetEncoding(codePage);
+                }
+                return Encoding.GetEncoding(CodePageValue.Trim());
+            }
+            catch
+            {
+                return Encoding.Default;
+            }
+        }
+        /// <summary>
+        /// Decodes one RFC 2047 encoded word, "=?charset?B?text?=" or "=?charset?Q?text?=";
+        /// anything else is returned as it is.
+        /// </summary>
+        private static string ParseEncodedWord(string input)
+        {
+            if (!input.StartsWith("=?") || !input.EndsWith("?=") || input.Length < 4)
+            {
+                return input;
+            }
+            string[] parts = input.Substring(2, input.Length - 4).Split(new char[] { '?' }, 3);
+            if (parts.Length != 3)
+            {
+                return input;
+            }
+            Encoding encoding = LoadEncodingPage(parts[0]);
+            try
+            {
+                switch (parts[1].ToUpper())
+                {
+                    case "B":
+                        return encoding.GetString(Convert.FromBase64String(parts[2]));
+                    case "Q":
+                        return ParseQuotedPrintable(encoding, parts[2].Replace('_', ' '));
+                }
+            }
+            catch (FormatException)
+            {
+            }
+            return input;
         }
         #endregion
     }
