@@ -100,9 +100,9 @@ namespace Aspose.Email.Mapi
             get
             {
                 var recipients = new MapiRecipientCollection();
-                IntPtr table;
+                IntPtr table = IntPtr.Zero;
                 int count;
-                if (Pff.libpff_message_get_recipients(item, out table, IntPtr.Zero) == 1
+                if (Pff.libpff_message_get_recipients(item, ref table, IntPtr.Zero) == 1
                     && Pff.libpff_item_get_number_of_record_sets(table, out count, IntPtr.Zero) == 1)
                 {
                     for (int i = 0; i < count; i++)
@@ -128,8 +128,8 @@ namespace Aspose.Email.Mapi
                 if (Pff.libpff_message_get_number_of_attachments(item, out count, IntPtr.Zero) != 1) return attachments;
                 for (int i = 0; i < count; i++)
                 {
-                    IntPtr attachment;
-                    if (Pff.libpff_message_get_attachment(item, i, out attachment, IntPtr.Zero) != 1) continue;
+                    IntPtr attachment = IntPtr.Zero;
+                    if (Pff.libpff_message_get_attachment(item, i, ref attachment, IntPtr.Zero) != 1) continue;
                     byte[] data = null;
                     long size;
                     if (Pff.libpff_attachment_get_data_size(attachment, out size, IntPtr.Zero) == 1)

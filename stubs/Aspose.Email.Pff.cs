@@ -9,24 +9,26 @@ namespace Aspose.Email
 {
     internal static class Pff
     {
+        // A handle that libpff returns is passed by ref and must be IntPtr.Zero on the call:
+        // libpff refuses to overwrite a value that is already set.
         private const string Lib = "libpff.so.1";
         private const byte MatchAnyValueType = 0x01;
 
-        [DllImport(Lib)] internal static extern int libpff_file_initialize(out IntPtr file, IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_file_initialize(ref IntPtr file, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_file_open(IntPtr file, byte[] filename, int accessFlags, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_file_close(IntPtr file, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_file_free(ref IntPtr file, IntPtr error);
-        [DllImport(Lib)] internal static extern int libpff_file_get_root_folder(IntPtr file, out IntPtr folder, IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_file_get_root_folder(IntPtr file, ref IntPtr folder, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_folder_get_number_of_sub_folders(IntPtr folder, out int count, IntPtr error);
-        [DllImport(Lib)] internal static extern int libpff_folder_get_sub_folder(IntPtr folder, int index, out IntPtr subFolder, IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_folder_get_sub_folder(IntPtr folder, int index, ref IntPtr subFolder, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_folder_get_utf8_name_size(IntPtr folder, out IntPtr size, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_folder_get_utf8_name(IntPtr folder, byte[] name, IntPtr size, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_folder_get_number_of_sub_messages(IntPtr folder, out int count, IntPtr error);
-        [DllImport(Lib)] internal static extern int libpff_folder_get_sub_message(IntPtr folder, int index, out IntPtr message, IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_folder_get_sub_message(IntPtr folder, int index, ref IntPtr message, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_item_get_number_of_record_sets(IntPtr item, out int count, IntPtr error);
-        [DllImport(Lib)] private static extern int libpff_item_get_record_set_by_index(IntPtr item, int index, out IntPtr recordSet, IntPtr error);
+        [DllImport(Lib)] private static extern int libpff_item_get_record_set_by_index(IntPtr item, int index, ref IntPtr recordSet, IntPtr error);
         [DllImport(Lib)] private static extern int libpff_record_set_free(ref IntPtr recordSet, IntPtr error);
-        [DllImport(Lib)] private static extern int libpff_record_set_get_entry_by_type(IntPtr recordSet, uint entryType, uint valueType, out IntPtr entry, byte flags, IntPtr error);
+        [DllImport(Lib)] private static extern int libpff_record_set_get_entry_by_type(IntPtr recordSet, uint entryType, uint valueType, ref IntPtr entry, byte flags, IntPtr error);
         [DllImport(Lib)] private static extern int libpff_record_entry_free(ref IntPtr entry, IntPtr error);
         [DllImport(Lib)] private static extern int libpff_record_entry_get_data_size(IntPtr entry, out IntPtr size, IntPtr error);
         [DllImport(Lib)] private static extern int libpff_record_entry_get_data(IntPtr entry, byte[] data, IntPtr size, IntPtr error);
@@ -34,9 +36,9 @@ namespace Aspose.Email
         [DllImport(Lib)] private static extern int libpff_record_entry_get_data_as_utf8_string(IntPtr entry, byte[] text, IntPtr size, IntPtr error);
         [DllImport(Lib)] private static extern int libpff_record_entry_get_data_as_filetime(IntPtr entry, out long filetime, IntPtr error);
         [DllImport(Lib)] private static extern int libpff_record_entry_get_data_as_32bit_integer(IntPtr entry, out int value, IntPtr error);
-        [DllImport(Lib)] internal static extern int libpff_message_get_recipients(IntPtr message, out IntPtr recipients, IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_message_get_recipients(IntPtr message, ref IntPtr recipients, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_message_get_number_of_attachments(IntPtr message, out int count, IntPtr error);
-        [DllImport(Lib)] internal static extern int libpff_message_get_attachment(IntPtr message, int index, out IntPtr attachment, IntPtr error);
+        [DllImport(Lib)] internal static extern int libpff_message_get_attachment(IntPtr message, int index, ref IntPtr attachment, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_message_get_rtf_body_size(IntPtr message, out IntPtr size, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_message_get_rtf_body(IntPtr message, byte[] body, IntPtr size, IntPtr error);
         [DllImport(Lib)] internal static extern int libpff_attachment_get_data_size(IntPtr attachment, out long size, IntPtr error);
@@ -51,11 +53,11 @@ namespace Aspose.Email
         /// <summary>Reads one property of an item's record set; null when the item lacks it.</summary>
         private static T Read<T>(IntPtr item, int set, uint id, Func<IntPtr, T> read) where T : class
         {
-            IntPtr recordSet, entry;
-            if (libpff_item_get_record_set_by_index(item, set, out recordSet, IntPtr.Zero) != 1) return null;
+            IntPtr recordSet = IntPtr.Zero, entry = IntPtr.Zero;
+            if (libpff_item_get_record_set_by_index(item, set, ref recordSet, IntPtr.Zero) != 1) return null;
             try
             {
-                if (libpff_record_set_get_entry_by_type(recordSet, id, 0, out entry, MatchAnyValueType, IntPtr.Zero) != 1) return null;
+                if (libpff_record_set_get_entry_by_type(recordSet, id, 0, ref entry, MatchAnyValueType, IntPtr.Zero) != 1) return null;
                 try { return read(entry); }
                 finally { libpff_record_entry_free(ref entry, IntPtr.Zero); }
             }

@@ -25,8 +25,8 @@ namespace Aspose.Email.Storage.Pst
             {
                 throw new FileNotFoundException("File not found", path);
             }
-            IntPtr file;
-            Pff.libpff_file_initialize(out file, IntPtr.Zero);
+            IntPtr file = IntPtr.Zero;
+            Pff.libpff_file_initialize(ref file, IntPtr.Zero);
             if (Pff.libpff_file_open(file, Encoding.UTF8.GetBytes(path + "\0"), 1, IntPtr.Zero) != 1)
             {
                 Pff.libpff_file_free(ref file, IntPtr.Zero);
@@ -39,8 +39,8 @@ namespace Aspose.Email.Storage.Pst
         {
             get
             {
-                IntPtr folder;
-                if (Pff.libpff_file_get_root_folder(file, out folder, IntPtr.Zero) != 1)
+                IntPtr folder = IntPtr.Zero;
+                if (Pff.libpff_file_get_root_folder(file, ref folder, IntPtr.Zero) != 1)
                 {
                     throw new InvalidDataException("The storage has no root folder");
                 }
@@ -105,8 +105,8 @@ namespace Aspose.Email.Storage.Pst
             {
                 for (int i = 0; i < count; i++)
                 {
-                    IntPtr sub;
-                    if (Pff.libpff_folder_get_sub_folder(item, i, out sub, IntPtr.Zero) == 1)
+                    IntPtr sub = IntPtr.Zero;
+                    if (Pff.libpff_folder_get_sub_folder(item, i, ref sub, IntPtr.Zero) == 1)
                     {
                         folders.Add(new FolderInfo(sub));
                     }
@@ -121,8 +121,8 @@ namespace Aspose.Email.Storage.Pst
             if (Pff.libpff_folder_get_number_of_sub_messages(item, out count, IntPtr.Zero) != 1) yield break;
             for (int i = 0; i < count; i++)
             {
-                IntPtr message;
-                if (Pff.libpff_folder_get_sub_message(item, i, out message, IntPtr.Zero) == 1)
+                IntPtr message = IntPtr.Zero;
+                if (Pff.libpff_folder_get_sub_message(item, i, ref message, IntPtr.Zero) == 1)
                 {
                     yield return new MapiMessage(message);
                 }
