@@ -32,8 +32,8 @@ namespace tests
             return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "data", name));
         }
 
-        /// <summary>Once a window whose type name or title fits shows, hands it to answer.</summary>
-        public static void WhenShown(string typeOrTitle, Action<Form> answer)
+        /// <summary>Once a window whose type name or title fits shows, hands it to answer; disposing the timer stops the wait.</summary>
+        public static Timer WhenShown(string typeOrTitle, Action<Form> answer)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -47,6 +47,7 @@ namespace tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         public static void Click(Form form, string buttonText)
