@@ -173,7 +173,7 @@ namespace vMailOutlookToGmailMigration
             this.splitContainer1.Panel1.Controls.Add(this.tabControl1);
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
             this.splitContainer1.Size = new System.Drawing.Size(984, 587);
-            this.splitContainer1.SplitterDistance = 280;
+            this.splitContainer1.SplitterDistance = 340;
             this.splitContainer1.TabIndex = 2;
             //
             // tabControl1

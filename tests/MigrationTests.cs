@@ -125,6 +125,16 @@ namespace tests
         }
 
         [Fact]
+        public void WithoutAnAddressOrPasswordNothingIsSent()
+        {
+            Assert.Equal("Please enter the Gmail address and the password. (dialog left open)", Migrate("Mail", ""));
+            using (ImapClient client = Connect())
+            {
+                Assert.Equal(new[] { "INBOX" }, client.GetFolders(client.PersonalNamespaces[0]).Select(f => f.FullName));
+            }
+        }
+
+        [Fact]
         public void TheContactViewMigratesTheContacts()
         {
             Assert.Equal("2 items migrated to user@gmail.com", Migrate("Contact", Password));

@@ -65,6 +65,23 @@ namespace tests
         }
 
         [Fact]
+        public void CancelKeepsWhatIsLoadedAndOpeningAgainReplacesIt()
+        {
+            using (var form = Ui.OpenFiles(Sample))
+            {
+                Ui.Open(form);
+                Assert.Equal(new[] { Sample }, Ui.Texts(Ui.Field<TreeView>(form, "treeViewMails").Nodes));
+                Ui.Open(form, Archive);
+                foreach (string name in Trees)
+                {
+                    Assert.Equal(new[] { Archive }, Ui.Texts(Ui.Field<TreeView>(form, name).Nodes));
+                }
+                Assert.Equal(new[] { Archive + "\\Top of Personal Folders\\Inbox" }, Ui.Field<List<clsFolderList>>(form, "FolderListMail").Select(f => f.FullPath));
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void CheckingAFolderChecksItsSubFoldersInEveryTree()
         {
             using (var form = Ui.OpenFiles(Sample))

@@ -60,17 +60,28 @@ namespace tests
         {
             var form = new vMailOutlookToGmailMigration.vMailOutlookToGmailMigration();
             form.Show();
+            Open(form, files);
+            return form;
+        }
+
+        /// <summary>File > Open on the form, choosing the files, or Cancel when there are none.</summary>
+        public static void Open(Form form, params string[] files)
+        {
             WhenShown("Open", dialog =>
             {
                 // The dialog takes quoted names relative to the folder it shows: go there first.
                 ComboBox fileName = dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (files.Length == 0)
+                {
+                    Click(dialog, "Cancel");
+                    return;
+                }
                 fileName.Text = Path.GetDirectoryName(files[0]);
                 Click(dialog, "Open");
                 fileName.Text = string.Join(" ", files.Select(f => "\"" + Path.GetFileName(f) + "\""));
                 Click(dialog, "Open");
             });
             Call(form, "openToolStripMenuItem_Click", null, EventArgs.Empty);
-            return form;
         }
 
         public static TreeNode Node(TreeView tree, string path)
