@@ -21,5 +21,19 @@ namespace tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void ExitFromTheMenuOrTheToolbarClosesTheProgram()
+        {
+            foreach (string exit in new[] { "exitToolStripMenuItem", "toolStripButton5" })
+            {
+                var form = new vMailOutlookToGmailMigration.vMailOutlookToGmailMigration();
+                form.Show();
+                Ui.Field<ToolStripItem>(form, exit).PerformClick();
+                Application.DoEvents();
+                Assert.False(form.Visible, exit);
+                Assert.DoesNotContain(form, Application.OpenForms.Cast<Form>());
+            }
+        }
     }
 }
