@@ -40,6 +40,8 @@ namespace Aspose.Email.Mapi
     public class MapiMessage : IMapiMessageItem
     {
         private readonly IntPtr item;
+        private MapiRecipientCollection recipients;
+        private MapiAttachmentCollection attachments;
 
         internal MapiMessage(IntPtr item)
         {
@@ -97,54 +99,60 @@ namespace Aspose.Email.Mapi
 
         public MapiRecipientCollection Recipients
         {
-            get
-            {
-                var recipients = new MapiRecipientCollection();
-                IntPtr table = IntPtr.Zero;
-                int count;
-                if (Pff.libpff_message_get_recipients(item, ref table, IntPtr.Zero) == 1
-                    && Pff.libpff_item_get_number_of_record_sets(table, out count, IntPtr.Zero) == 1)
-                {
-                    for (int i = 0; i < count; i++)
-                    {
-                        recipients.Add(new MapiRecipient
-                        {
-                            DisplayName = Pff.String(table, 0x3001, i),
-                            EmailAddress = Pff.String(table, 0x39FE, i) ?? Pff.String(table, 0x3003, i),
-                            RecipientType = (MapiRecipientType)(Pff.Integer(table, 0x0C15, i) ?? 1)
-                        });
-                    }
-                }
-                return recipients;
-            }
+            get { return recipients ?? (recipients = ReadRecipients()); }
         }
 
         public MapiAttachmentCollection Attachments
         {
-            get
+            get { return attachments ?? (attachments = ReadAttachments()); }
+        }
+
+        /// <summary>Reads the recipient table once; the collection is kept with the message.</summary>
+        private MapiRecipientCollection ReadRecipients()
+        {
+            var recipients = new MapiRecipientCollection();
+            IntPtr table = IntPtr.Zero;
+            int count;
+            if (Pff.libpff_message_get_recipients(item, ref table, IntPtr.Zero) == 1
+                && Pff.libpff_item_get_number_of_record_sets(table, out count, IntPtr.Zero) == 1)
             {
-                var attachments = new MapiAttachmentCollection();
-                int count;
-                if (Pff.libpff_message_get_number_of_attachments(item, out count, IntPtr.Zero) != 1) return attachments;
                 for (int i = 0; i < count; i++)
                 {
-                    IntPtr attachment = IntPtr.Zero;
-                    if (Pff.libpff_message_get_attachment(item, i, ref attachment, IntPtr.Zero) != 1) continue;
-                    byte[] data = null;
-                    long size;
-                    if (Pff.libpff_attachment_get_data_size(attachment, out size, IntPtr.Zero) == 1)
+                    recipients.Add(new MapiRecipient
                     {
-                        data = new byte[size];
-                        Pff.libpff_attachment_data_read_buffer(attachment, data, (IntPtr)size, IntPtr.Zero);
-                    }
-                    attachments.Add(new MapiAttachment
-                    {
-                        FileName = Pff.String(attachment, 0x3707) ?? Pff.String(attachment, 0x3704),
-                        BinaryData = data
+                        DisplayName = Pff.String(table, 0x3001, i),
+                        EmailAddress = Pff.String(table, 0x39FE, i) ?? Pff.String(table, 0x3003, i),
+                        RecipientType = (MapiRecipientType)(Pff.Integer(table, 0x0C15, i) ?? 1)
                     });
                 }
-                return attachments;
             }
+            return recipients;
+        }
+
+        /// <summary>Reads every attachment and its data once; the collection is kept with the message.</summary>
+        private MapiAttachmentCollection ReadAttachments()
+        {
+            var attachments = new MapiAttachmentCollection();
+            int count;
+            if (Pff.libpff_message_get_number_of_attachments(item, out count, IntPtr.Zero) != 1) return attachments;
+            for (int i = 0; i < count; i++)
+            {
+                IntPtr attachment = IntPtr.Zero;
+                if (Pff.libpff_message_get_attachment(item, i, ref attachment, IntPtr.Zero) != 1) continue;
+                byte[] data = null;
+                long size;
+                if (Pff.libpff_attachment_get_data_size(attachment, out size, IntPtr.Zero) == 1)
+                {
+                    data = new byte[size];
+                    Pff.libpff_attachment_data_read_buffer(attachment, data, (IntPtr)size, IntPtr.Zero);
+                }
+                attachments.Add(new MapiAttachment
+                {
+                    FileName = Pff.String(attachment, 0x3707) ?? Pff.String(attachment, 0x3704),
+                    BinaryData = data
+                });
+            }
+            return attachments;
         }
 
         /// <summary>The contact, appointment or task this message holds; other messages stay as they are.</summary>
