@@ -60,8 +60,8 @@ namespace vMailOutlookToGmailMigration
         /// <summary>
         /// Fills the six category trees from every file in sourceFileListData and reports progress
         /// through the IProgressCallback passed as status. A status that is not an
-        /// IProgressCallback leaves callback null, and PopulateTreeView then skips its progress
-        /// reporting.
+        /// IProgressCallback leaves callback null, and PopulateTreeView and the finishing steps
+        /// then skip their progress reporting.
         /// </summary>
         private void bw_DoWork(object status)
         {
@@ -153,7 +153,10 @@ namespace vMailOutlookToGmailMigration
                             // The list is shown before the root nodes are selected below, because
                             // each selection raises AfterSelect and starts a preview.
                             this.fastObjectListView1.Visible = true;
-                            callback.SetText("Please wait loading folder tree");
+                            if (callback != null)
+                            {
+                                callback.SetText("Please wait loading folder tree");
+                            }
                             // Setting Checked raises AfterCheck even when it is done in code. The
                             // calendar, contact and journal handlers pass the state down through
                             // HasCheckedChildNodes. Each SelectedNode assignment raises
@@ -230,7 +233,10 @@ namespace vMailOutlookToGmailMigration
                     {
                         // Same finishing steps when this already runs on the UI thread.
                         this.fastObjectListView1.Visible = true;
-                        callback.SetText("Please wait loading folder tree");
+                        if (callback != null)
+                        {
+                            callback.SetText("Please wait loading folder tree");
+                        }
                         foreach (TreeNode node in treeView1.Nodes)
                         {
                             node.Checked = true;
@@ -289,14 +295,20 @@ namespace vMailOutlookToGmailMigration
                 }
                 // Ends the progress display and drops the reference, so any later PopulateTreeView
                 // call skips progress reporting.
-                callback.End();
+                if (callback != null)
+                {
+                    callback.End();
+                }
                 callback = null;
             }
             catch
             {
                 // Reached when enumerating the file list or the Invoke call fails. The progress
                 // display is ended here as well.
-                callback.End();
+                if (callback != null)
+                {
+                    callback.End();
+                }
                 callback = null;
             }
             // Any PopulateTreeView call after this point adds nothing until the next scan sets the

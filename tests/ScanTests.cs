@@ -82,6 +82,24 @@ namespace tests
         }
 
         [Fact]
+        public void AScanWithoutAProgressWindowStillFinishesTheTrees()
+        {
+            using (var form = new vMailOutlookToGmailMigration.vMailOutlookToGmailMigration())
+            {
+                form.Show();
+                Ui.Field<List<sourceFileList>>(form, "sourceFileListData").Add(new sourceFileList { FilePath = Sample, FolderList = new List<clsFolderList>() });
+                Ui.Call(form, "bw_DoWork", new object[] { null });
+                foreach (string name in Trees)
+                {
+                    TreeNode root = Ui.Field<TreeView>(form, name).Nodes.Cast<TreeNode>().Single();
+                    Assert.True(root.Checked && root.IsExpanded, name);
+                }
+                Assert.False(Ui.Field<bool>(form, "scanningProcess"));
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void CheckingAFolderChecksItsSubFoldersInEveryTree()
         {
             using (var form = Ui.OpenFiles(Sample))
