@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Diagnostics;
 using System.Text;
 using System.IO;
+using System.Net;
 using System.Linq;
 
 namespace vMailOutlookToGmailMigration
@@ -100,307 +101,307 @@ namespace vMailOutlookToGmailMigration
                             string NameInfo_DisplayName = contact.NameInfo.DisplayName;
                             if (!string.IsNullOrEmpty(NameInfo_DisplayName))
                             {
-                                DataTemp += "<b>DisplayName : </b>" + NameInfo_DisplayName + "<br>";
+                                DataTemp += "<b>DisplayName : </b>" + WebUtility.HtmlEncode(NameInfo_DisplayName) + "<br>";
                             }
                             string ProfessionalInfo_CompanyName = contact.ProfessionalInfo.CompanyName;
                             if (!string.IsNullOrEmpty(ProfessionalInfo_CompanyName))
                             {
-                                DataTemp += "<b>CompanyName : </b>" + ProfessionalInfo_CompanyName + "<br>";
+                                DataTemp += "<b>CompanyName : </b>" + WebUtility.HtmlEncode(ProfessionalInfo_CompanyName) + "<br>";
                             }
                             string ProfessionalInfo_DepartmentName = contact.ProfessionalInfo.DepartmentName;
                             if (!string.IsNullOrEmpty(ProfessionalInfo_DepartmentName))
                             {
-                                DataTemp += "<b>DepartmentName : </b>" + ProfessionalInfo_DepartmentName + "<br>";
+                                DataTemp += "<b>DepartmentName : </b>" + WebUtility.HtmlEncode(ProfessionalInfo_DepartmentName) + "<br>";
                             }
                             string ProfessionalInfo_ManagerName = contact.ProfessionalInfo.ManagerName;
                             if (!string.IsNullOrEmpty(ProfessionalInfo_ManagerName))
                             {
-                                DataTemp += "<b>ManagerName : </b>" + ProfessionalInfo_ManagerName + "<br>";
+                                DataTemp += "<b>ManagerName : </b>" + WebUtility.HtmlEncode(ProfessionalInfo_ManagerName) + "<br>";
                             }
                             string ProfessionalInfo_OfficeLocation = contact.ProfessionalInfo.OfficeLocation;
                             if (!string.IsNullOrEmpty(ProfessionalInfo_OfficeLocation))
                             {
-                                DataTemp += "<b>OfficeLocation : </b>" + ProfessionalInfo_OfficeLocation + "<br>";
+                                DataTemp += "<b>OfficeLocation : </b>" + WebUtility.HtmlEncode(ProfessionalInfo_OfficeLocation) + "<br>";
                             }
                             string ProfessionalInfo_Profession = contact.ProfessionalInfo.Profession;
                             if (!string.IsNullOrEmpty(ProfessionalInfo_Profession))
                             {
-                                DataTemp += "<b>Profession : </b>" + ProfessionalInfo_Profession + "<br>";
+                                DataTemp += "<b>Profession : </b>" + WebUtility.HtmlEncode(ProfessionalInfo_Profession) + "<br>";
                             }
                             string ProfessionalInfo_Title = contact.ProfessionalInfo.Title;
                             if (!string.IsNullOrEmpty(ProfessionalInfo_Title))
                             {
-                                DataTemp += "<b>Title : </b>" + ProfessionalInfo_Title + "<br>";
+                                DataTemp += "<b>Title : </b>" + WebUtility.HtmlEncode(ProfessionalInfo_Title) + "<br>";
                             }
                             string ProfessionalInfo_Assistant = contact.ProfessionalInfo.Assistant;
                             if (!string.IsNullOrEmpty(ProfessionalInfo_Assistant))
                             {
-                                DataTemp += "<b>Assistant : </b>" + ProfessionalInfo_Assistant + "<br>";
+                                DataTemp += "<b>Assistant : </b>" + WebUtility.HtmlEncode(ProfessionalInfo_Assistant) + "<br>";
                             }
                             string PersonalInfo_PersonalHomePage = contact.PersonalInfo.PersonalHomePage;
                             if (!string.IsNullOrEmpty(PersonalInfo_PersonalHomePage))
                             {
-                                DataTemp += "<b>PersonalHomePage : </b>" + PersonalInfo_PersonalHomePage + "<br>";
+                                DataTemp += "<b>PersonalHomePage : </b>" + WebUtility.HtmlEncode(PersonalInfo_PersonalHomePage) + "<br>";
                             }
                             string PersonalInfo_BusinessHomePage = contact.PersonalInfo.BusinessHomePage;
                             if (!string.IsNullOrEmpty(PersonalInfo_BusinessHomePage))
                             {
-                                DataTemp += "<b>BusinessHomePage : </b>" + PersonalInfo_BusinessHomePage + "<br>";
+                                DataTemp += "<b>BusinessHomePage : </b>" + WebUtility.HtmlEncode(PersonalInfo_BusinessHomePage) + "<br>";
                             }
                             string PersonalInfo_SpouseName = contact.PersonalInfo.SpouseName;
                             if (!string.IsNullOrEmpty(PersonalInfo_SpouseName))
                             {
-                                DataTemp += "<b>SpouseName : </b>" + PersonalInfo_SpouseName + "<br>";
+                                DataTemp += "<b>SpouseName : </b>" + WebUtility.HtmlEncode(PersonalInfo_SpouseName) + "<br>";
                             }
                             string PhysicalAddresses_HomeAddress_Address = contact.PhysicalAddresses.HomeAddress.Address;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_HomeAddress_Address))
                             {
-                                DataTemp += "<b>HomeAddress_Address : </b>" + PhysicalAddresses_HomeAddress_Address + "<br>";
+                                DataTemp += "<b>HomeAddress_Address : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_HomeAddress_Address) + "<br>";
                             }
                             string PhysicalAddresses_HomeAddress_City = contact.PhysicalAddresses.HomeAddress.City;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_HomeAddress_City))
                             {
-                                DataTemp += "<b>HomeAddress_City : </b>" + PhysicalAddresses_HomeAddress_City + "<br>";
+                                DataTemp += "<b>HomeAddress_City : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_HomeAddress_City) + "<br>";
                             }
                             string PhysicalAddresses_HomeAddress_Country = contact.PhysicalAddresses.HomeAddress.Country;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_HomeAddress_Country))
                             {
-                                DataTemp += "<b>HomeAddress_Country : </b>" + PhysicalAddresses_HomeAddress_Country + "<br>";
+                                DataTemp += "<b>HomeAddress_Country : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_HomeAddress_Country) + "<br>";
                             }
                             string PhysicalAddresses_HomeAddress_CountryCode = contact.PhysicalAddresses.HomeAddress.CountryCode;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_HomeAddress_CountryCode))
                             {
-                                DataTemp += "<b>HomeAddress_CountryCode : </b>" + PhysicalAddresses_HomeAddress_CountryCode + "<br>";
+                                DataTemp += "<b>HomeAddress_CountryCode : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_HomeAddress_CountryCode) + "<br>";
                             }
                             string PhysicalAddresses_HomeAddress_PostalCode = contact.PhysicalAddresses.HomeAddress.PostalCode;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_HomeAddress_PostalCode))
                             {
-                                DataTemp += "<b>HomeAddress_PostalCode : </b>" + PhysicalAddresses_HomeAddress_PostalCode + "<br>";
+                                DataTemp += "<b>HomeAddress_PostalCode : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_HomeAddress_PostalCode) + "<br>";
                             }
                             string PhysicalAddresses_HomeAddress_PostOfficeBox = contact.PhysicalAddresses.HomeAddress.PostOfficeBox;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_HomeAddress_PostOfficeBox))
                             {
-                                DataTemp += "<b>HomeAddress_PostOfficeBox : </b>" + PhysicalAddresses_HomeAddress_PostOfficeBox + "<br>";
+                                DataTemp += "<b>HomeAddress_PostOfficeBox : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_HomeAddress_PostOfficeBox) + "<br>";
                             }
                             string PhysicalAddresses_HomeAddress_StateOrProvince = contact.PhysicalAddresses.HomeAddress.StateOrProvince;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_HomeAddress_StateOrProvince))
                             {
-                                DataTemp += "<b>HomeAddress_StateOrProvince : </b>" + PhysicalAddresses_HomeAddress_StateOrProvince + "<br>";
+                                DataTemp += "<b>HomeAddress_StateOrProvince : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_HomeAddress_StateOrProvince) + "<br>";
                             }
                             string PhysicalAddresses_HomeAddress_Street = contact.PhysicalAddresses.HomeAddress.Street;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_HomeAddress_Street))
                             {
-                                DataTemp += "<b>HomeAddress_Street : </b>" + PhysicalAddresses_HomeAddress_Street + "<br>";
+                                DataTemp += "<b>HomeAddress_Street : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_HomeAddress_Street) + "<br>";
                             }
                             string PhysicalAddresses_WorkAddress_Address = contact.PhysicalAddresses.WorkAddress.Address;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_WorkAddress_Address))
                             {
-                                DataTemp += "<b>WorkAddress_Address : </b>" + PhysicalAddresses_WorkAddress_Address + "<br>";
+                                DataTemp += "<b>WorkAddress_Address : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_WorkAddress_Address) + "<br>";
                             }
                             string PhysicalAddresses_WorkAddress_City = contact.PhysicalAddresses.WorkAddress.City;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_WorkAddress_City))
                             {
-                                DataTemp += "<b>WorkAddress_City : </b>" + PhysicalAddresses_WorkAddress_City + "<br>";
+                                DataTemp += "<b>WorkAddress_City : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_WorkAddress_City) + "<br>";
                             }
                             string PhysicalAddresses_WorkAddress_Country = contact.PhysicalAddresses.WorkAddress.Country;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_WorkAddress_Country))
                             {
-                                DataTemp += "<b>WorkAddress_Country : </b>" + PhysicalAddresses_WorkAddress_Country + "<br>";
+                                DataTemp += "<b>WorkAddress_Country : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_WorkAddress_Country) + "<br>";
                             }
                             string PhysicalAddresses_WorkAddress_CountryCode = contact.PhysicalAddresses.WorkAddress.CountryCode;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_WorkAddress_CountryCode))
                             {
-                                DataTemp += "<b>WorkAddress_CountryCode : </b>" + PhysicalAddresses_WorkAddress_CountryCode + "<br>";
+                                DataTemp += "<b>WorkAddress_CountryCode : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_WorkAddress_CountryCode) + "<br>";
                             }
                             string PhysicalAddresses_WorkAddress_PostalCode = contact.PhysicalAddresses.WorkAddress.PostalCode;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_WorkAddress_PostalCode))
                             {
-                                DataTemp += "<b>WorkAddress_PostalCode : </b>" + PhysicalAddresses_WorkAddress_PostalCode + "<br>";
+                                DataTemp += "<b>WorkAddress_PostalCode : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_WorkAddress_PostalCode) + "<br>";
                             }
                             string PhysicalAddresses_WorkAddress_PostOfficeBox = contact.PhysicalAddresses.WorkAddress.PostOfficeBox;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_WorkAddress_PostOfficeBox))
                             {
-                                DataTemp += "<b>WorkAddress_PostOfficeBox : </b>" + PhysicalAddresses_WorkAddress_PostOfficeBox + "<br>";
+                                DataTemp += "<b>WorkAddress_PostOfficeBox : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_WorkAddress_PostOfficeBox) + "<br>";
                             }
                             string PhysicalAddresses_WorkAddress_StateOrProvince = contact.PhysicalAddresses.WorkAddress.StateOrProvince;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_WorkAddress_StateOrProvince))
                             {
-                                DataTemp += "<b>WorkAddress_StateOrProvince : </b>" + PhysicalAddresses_WorkAddress_StateOrProvince + "<br>";
+                                DataTemp += "<b>WorkAddress_StateOrProvince : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_WorkAddress_StateOrProvince) + "<br>";
                             }
                             string PhysicalAddresses_WorkAddress_Street = contact.PhysicalAddresses.WorkAddress.Street;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_WorkAddress_Street))
                             {
-                                DataTemp += "<b>WorkAddress_Street : </b>" + PhysicalAddresses_WorkAddress_Street + "<br>";
+                                DataTemp += "<b>WorkAddress_Street : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_WorkAddress_Street) + "<br>";
                             }
                             string PhysicalAddresses_OtherAddress_Address = contact.PhysicalAddresses.OtherAddress.Address;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_OtherAddress_Address))
                             {
-                                DataTemp += "<b>OtherAddress_Address : </b>" + PhysicalAddresses_OtherAddress_Address + "<br>";
+                                DataTemp += "<b>OtherAddress_Address : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_OtherAddress_Address) + "<br>";
                             }
                             string PhysicalAddresses_OtherAddress_City = contact.PhysicalAddresses.OtherAddress.City;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_OtherAddress_City))
                             {
-                                DataTemp += "<b>OtherAddress_City : </b>" + PhysicalAddresses_OtherAddress_City + "<br>";
+                                DataTemp += "<b>OtherAddress_City : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_OtherAddress_City) + "<br>";
                             }
                             string PhysicalAddresses_OtherAddress_Country = contact.PhysicalAddresses.OtherAddress.Country;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_OtherAddress_Country))
                             {
-                                DataTemp += "<b>OtherAddress_Country : </b>" + PhysicalAddresses_OtherAddress_Country + "<br>";
+                                DataTemp += "<b>OtherAddress_Country : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_OtherAddress_Country) + "<br>";
                             }
                             string PhysicalAddresses_OtherAddress_CountryCode = contact.PhysicalAddresses.OtherAddress.CountryCode;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_OtherAddress_CountryCode))
                             {
-                                DataTemp += "<b>OtherAddress_CountryCode : </b>" + PhysicalAddresses_OtherAddress_CountryCode + "<br>";
+                                DataTemp += "<b>OtherAddress_CountryCode : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_OtherAddress_CountryCode) + "<br>";
                             }
                             string PhysicalAddresses_OtherAddress_PostalCode = contact.PhysicalAddresses.OtherAddress.PostalCode;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_OtherAddress_PostalCode))
                             {
-                                DataTemp += "<b>OtherAddress_PostalCode : </b>" + PhysicalAddresses_OtherAddress_PostalCode + "<br>";
+                                DataTemp += "<b>OtherAddress_PostalCode : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_OtherAddress_PostalCode) + "<br>";
                             }
                             string PhysicalAddresses_OtherAddress_PostOfficeBox = contact.PhysicalAddresses.OtherAddress.PostOfficeBox;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_OtherAddress_PostOfficeBox))
                             {
-                                DataTemp += "<b>OtherAddress_PostOfficeBox : </b>" + PhysicalAddresses_OtherAddress_PostOfficeBox + "<br>";
+                                DataTemp += "<b>OtherAddress_PostOfficeBox : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_OtherAddress_PostOfficeBox) + "<br>";
                             }
                             string PhysicalAddresses_OtherAddress_StateOrProvince = contact.PhysicalAddresses.OtherAddress.StateOrProvince;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_OtherAddress_StateOrProvince))
                             {
-                                DataTemp += "<b>OtherAddress_StateOrProvince : </b>" + PhysicalAddresses_OtherAddress_StateOrProvince + "<br>";
+                                DataTemp += "<b>OtherAddress_StateOrProvince : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_OtherAddress_StateOrProvince) + "<br>";
                             }
                             string PhysicalAddresses_OtherAddress_Street = contact.PhysicalAddresses.OtherAddress.Street;
                             if (!string.IsNullOrEmpty(PhysicalAddresses_OtherAddress_Street))
                             {
-                                DataTemp += "<b>OtherAddress_Street : </b>" + PhysicalAddresses_OtherAddress_Street + "<br>";
+                                DataTemp += "<b>OtherAddress_Street : </b>" + WebUtility.HtmlEncode(PhysicalAddresses_OtherAddress_Street) + "<br>";
                             }
                             string ElectronicAddresses_Email1_DisplayName = contact.ElectronicAddresses.Email1.DisplayName;
                             if (!string.IsNullOrEmpty(ElectronicAddresses_Email1_DisplayName))
                             {
-                                DataTemp += "<b>Email1_DisplayName : </b>" + ElectronicAddresses_Email1_DisplayName + "<br>";
+                                DataTemp += "<b>Email1_DisplayName : </b>" + WebUtility.HtmlEncode(ElectronicAddresses_Email1_DisplayName) + "<br>";
                             }
                             string ElectronicAddresses_Email1_EmailAddress = contact.ElectronicAddresses.Email1.EmailAddress;
                             if (!string.IsNullOrEmpty(ElectronicAddresses_Email1_EmailAddress))
                             {
-                                DataTemp += "<b>Email1_EmailAddress : </b>" + ElectronicAddresses_Email1_EmailAddress + "<br>";
+                                DataTemp += "<b>Email1_EmailAddress : </b>" + WebUtility.HtmlEncode(ElectronicAddresses_Email1_EmailAddress) + "<br>";
                             }
                             string ElectronicAddresses_Email2_DisplayName = contact.ElectronicAddresses.Email2.DisplayName;
                             if (!string.IsNullOrEmpty(ElectronicAddresses_Email2_DisplayName))
                             {
-                                DataTemp += "<b>Email2_DisplayName : </b>" + ElectronicAddresses_Email2_DisplayName + "<br>";
+                                DataTemp += "<b>Email2_DisplayName : </b>" + WebUtility.HtmlEncode(ElectronicAddresses_Email2_DisplayName) + "<br>";
                             }
                             string ElectronicAddresses_Email2_EmailAddress = contact.ElectronicAddresses.Email2.EmailAddress;
                             if (!string.IsNullOrEmpty(ElectronicAddresses_Email2_EmailAddress))
                             {
-                                DataTemp += "<b>Email2_EmailAddress : </b>" + ElectronicAddresses_Email2_EmailAddress + "<br>";
+                                DataTemp += "<b>Email2_EmailAddress : </b>" + WebUtility.HtmlEncode(ElectronicAddresses_Email2_EmailAddress) + "<br>";
                             }
                             string ElectronicAddresses_Email3_DisplayName = contact.ElectronicAddresses.Email3.DisplayName;
                             if (!string.IsNullOrEmpty(ElectronicAddresses_Email3_DisplayName))
                             {
-                                DataTemp += "<b>Email3_DisplayName : </b>" + ElectronicAddresses_Email3_DisplayName + "<br>";
+                                DataTemp += "<b>Email3_DisplayName : </b>" + WebUtility.HtmlEncode(ElectronicAddresses_Email3_DisplayName) + "<br>";
                             }
                             string ElectronicAddresses_Email3_EmailAddress = contact.ElectronicAddresses.Email3.EmailAddress;
                             if (!string.IsNullOrEmpty(ElectronicAddresses_Email3_EmailAddress))
                             {
-                                DataTemp += "<b>Email3_EmailAddress : </b>" + ElectronicAddresses_Email3_EmailAddress + "<br>";
+                                DataTemp += "<b>Email3_EmailAddress : </b>" + WebUtility.HtmlEncode(ElectronicAddresses_Email3_EmailAddress) + "<br>";
                             }
                             string Telephones_AssistantTelephoneNumber = contact.Telephones.AssistantTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_AssistantTelephoneNumber))
                             {
-                                DataTemp += "<b>AssistantTelephoneNumber : </b>" + Telephones_AssistantTelephoneNumber + "<br>";
+                                DataTemp += "<b>AssistantTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_AssistantTelephoneNumber) + "<br>";
                             }
                             string Telephones_Business2TelephoneNumber = contact.Telephones.Business2TelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_Business2TelephoneNumber))
                             {
-                                DataTemp += "<b>Business2TelephoneNumber : </b>" + Telephones_Business2TelephoneNumber + "<br>";
+                                DataTemp += "<b>Business2TelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_Business2TelephoneNumber) + "<br>";
                             }
                             string Telephones_BusinessTelephoneNumber = contact.Telephones.BusinessTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_BusinessTelephoneNumber))
                             {
-                                DataTemp += "<b>BusinessTelephoneNumber : </b>" + Telephones_BusinessTelephoneNumber + "<br>";
+                                DataTemp += "<b>BusinessTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_BusinessTelephoneNumber) + "<br>";
                             }
                             string Telephones_CallbackTelephoneNumber = contact.Telephones.CallbackTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_CallbackTelephoneNumber))
                             {
-                                DataTemp += "<b>CallbackTelephoneNumber : </b>" + Telephones_CallbackTelephoneNumber + "<br>";
+                                DataTemp += "<b>CallbackTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_CallbackTelephoneNumber) + "<br>";
                             }
                             string ElectronicAddresses_HomeFax_FaxNumber = contact.ElectronicAddresses.HomeFax.FaxNumber;
                             if (!string.IsNullOrEmpty(ElectronicAddresses_HomeFax_FaxNumber))
                             {
-                                DataTemp += "<b>HomeFax_FaxNumber : </b>" + ElectronicAddresses_HomeFax_FaxNumber + "<br>";
+                                DataTemp += "<b>HomeFax_FaxNumber : </b>" + WebUtility.HtmlEncode(ElectronicAddresses_HomeFax_FaxNumber) + "<br>";
                             }
                             string ElectronicAddresses_BusinessFax_FaxNumber = contact.ElectronicAddresses.BusinessFax.FaxNumber;
                             if (!string.IsNullOrEmpty(ElectronicAddresses_BusinessFax_FaxNumber))
                             {
-                                DataTemp += "<b>BusinessFax_FaxNumber : </b>" + ElectronicAddresses_BusinessFax_FaxNumber + "<br>";
+                                DataTemp += "<b>BusinessFax_FaxNumber : </b>" + WebUtility.HtmlEncode(ElectronicAddresses_BusinessFax_FaxNumber) + "<br>";
                             }
                             string Telephones_CarTelephoneNumber = contact.Telephones.CarTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_CarTelephoneNumber))
                             {
-                                DataTemp += "<b>CarTelephoneNumber : </b>" + Telephones_CarTelephoneNumber + "<br>";
+                                DataTemp += "<b>CarTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_CarTelephoneNumber) + "<br>";
                             }
                             string Telephones_CompanyMainTelephoneNumber = contact.Telephones.CompanyMainTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_CompanyMainTelephoneNumber))
                             {
-                                DataTemp += "<b>CompanyMainTelephoneNumber : </b>" + Telephones_CompanyMainTelephoneNumber + "<br>";
+                                DataTemp += "<b>CompanyMainTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_CompanyMainTelephoneNumber) + "<br>";
                             }
                             string Telephones_Home2TelephoneNumber = contact.Telephones.Home2TelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_Home2TelephoneNumber))
                             {
-                                DataTemp += "<b>Home2TelephoneNumber : </b>" + Telephones_Home2TelephoneNumber + "<br>";
+                                DataTemp += "<b>Home2TelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_Home2TelephoneNumber) + "<br>";
                             }
                             string Telephones_HomeTelephoneNumber = contact.Telephones.HomeTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_HomeTelephoneNumber))
                             {
-                                DataTemp += "<b>HomeTelephoneNumber : </b>" + Telephones_HomeTelephoneNumber + "<br>";
+                                DataTemp += "<b>HomeTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_HomeTelephoneNumber) + "<br>";
                             }
                             string Telephones_IsdnNumber = contact.Telephones.IsdnNumber;
                             if (!string.IsNullOrEmpty(Telephones_IsdnNumber))
                             {
-                                DataTemp += "<b>IsdnNumber : </b>" + Telephones_IsdnNumber + "<br>";
+                                DataTemp += "<b>IsdnNumber : </b>" + WebUtility.HtmlEncode(Telephones_IsdnNumber) + "<br>";
                             }
                             string Telephones_MobileTelephoneNumber = contact.Telephones.MobileTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_MobileTelephoneNumber))
                             {
-                                DataTemp += "<b>MobileTelephoneNumber : </b>" + Telephones_MobileTelephoneNumber + "<br>";
+                                DataTemp += "<b>MobileTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_MobileTelephoneNumber) + "<br>";
                             }
                             string Telephones_OtherTelephoneNumber = contact.Telephones.OtherTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_OtherTelephoneNumber))
                             {
-                                DataTemp += "<b>OtherTelephoneNumber : </b>" + Telephones_OtherTelephoneNumber + "<br>";
+                                DataTemp += "<b>OtherTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_OtherTelephoneNumber) + "<br>";
                             }
                             string Telephones_PagerTelephoneNumber = contact.Telephones.PagerTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_PagerTelephoneNumber))
                             {
-                                DataTemp += "<b>PagerTelephoneNumber : </b>" + Telephones_PagerTelephoneNumber + "<br>";
+                                DataTemp += "<b>PagerTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_PagerTelephoneNumber) + "<br>";
                             }
                             string Telephones_PrimaryTelephoneNumber = contact.Telephones.PrimaryTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_PrimaryTelephoneNumber))
                             {
-                                DataTemp += "<b>PrimaryTelephoneNumber : </b>" + Telephones_PrimaryTelephoneNumber + "<br>";
+                                DataTemp += "<b>PrimaryTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_PrimaryTelephoneNumber) + "<br>";
                             }
                             string Telephones_RadioTelephoneNumber = contact.Telephones.RadioTelephoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_RadioTelephoneNumber))
                             {
-                                DataTemp += "<b>RadioTelephoneNumber : </b>" + Telephones_RadioTelephoneNumber + "<br>";
+                                DataTemp += "<b>RadioTelephoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_RadioTelephoneNumber) + "<br>";
                             }
                             string Telephones_TelexNumber = contact.Telephones.TelexNumber;
                             if (!string.IsNullOrEmpty(Telephones_TelexNumber))
                             {
-                                DataTemp += "<b>TelexNumber : </b>" + Telephones_TelexNumber + "<br>";
+                                DataTemp += "<b>TelexNumber : </b>" + WebUtility.HtmlEncode(Telephones_TelexNumber) + "<br>";
                             }
                             string Telephones_TtyTddPhoneNumber = contact.Telephones.TtyTddPhoneNumber;
                             if (!string.IsNullOrEmpty(Telephones_TtyTddPhoneNumber))
                             {
-                                DataTemp += "<b>TtyTddPhoneNumber : </b>" + Telephones_TtyTddPhoneNumber + "<br>";
+                                DataTemp += "<b>TtyTddPhoneNumber : </b>" + WebUtility.HtmlEncode(Telephones_TtyTddPhoneNumber) + "<br>";
                             }
                             string NameInfo_Initials = contact.NameInfo.Initials;
                             if (!string.IsNullOrEmpty(NameInfo_Initials))
                             {
-                                DataTemp += "<b>Initials : </b>" + NameInfo_Initials + "<br>";
+                                DataTemp += "<b>Initials : </b>" + WebUtility.HtmlEncode(NameInfo_Initials) + "<br>";
                             }
                             string NameInfo_Nickname = contact.NameInfo.Nickname;
                             if (!string.IsNullOrEmpty(NameInfo_Nickname))
                             {
-                                DataTemp += "<b>Nickname : </b>" + NameInfo_Nickname + "<br>";
+                                DataTemp += "<b>Nickname : </b>" + WebUtility.HtmlEncode(NameInfo_Nickname) + "<br>";
                             }
                             string Contactmail = EDBTempPath + "left.html";
                             if (File.Exists(Contactmail))
@@ -460,7 +461,7 @@ namespace vMailOutlookToGmailMigration
                                 Temp = calendar.Location;
                                 if (!string.IsNullOrEmpty(Temp))
                                 {
-                                    DataTemp += "<b>Location : </b>" + Temp + "<br>";
+                                    DataTemp += "<b>Location : </b>" + WebUtility.HtmlEncode(Temp) + "<br>";
                                 }
                             }
                             if (calendar.Subject != null)
@@ -468,7 +469,7 @@ namespace vMailOutlookToGmailMigration
                                 Temp = calendar.Subject;
                                 if (!string.IsNullOrEmpty(Temp))
                                 {
-                                    DataTemp += "<b>Subject : </b>" + Temp + "<br>";
+                                    DataTemp += "<b>Subject : </b>" + WebUtility.HtmlEncode(Temp) + "<br>";
                                 }
                             }
                             string Contactmail = EDBTempPath + "left.html";
@@ -529,7 +530,7 @@ namespace vMailOutlookToGmailMigration
                                 Temp = oTask.Subject;
                                 if (!string.IsNullOrEmpty(Temp))
                                 {
-                                    DataTemp += "<b>Subject : </b>" + Temp + "<br>";
+                                    DataTemp += "<b>Subject : </b>" + WebUtility.HtmlEncode(Temp) + "<br>";
                                 }
                             }
                             string Contactmail = EDBTempPath + "left.html";

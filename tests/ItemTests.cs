@@ -10,6 +10,7 @@ namespace tests
     {
         static readonly string Sample = Ui.Data("sample.pst");
         readonly Form form = Ui.OpenFiles(Sample);
+        string file = Sample;
 
         public void Dispose()
         {
@@ -21,7 +22,7 @@ namespace tests
         {
             var treeView = Ui.Field<TreeView>(form, tree);
             Ui.Field<TabControl>(form, "tabControl1").SelectedTab = (TabPage)treeView.Parent;
-            treeView.SelectedNode = Ui.Node(treeView, Sample + "\\Top of Personal Folders" + folder);
+            treeView.SelectedNode = Ui.Node(treeView, file + "\\Top of Personal Folders" + folder);
             return Ui.Field<ListView>(form, "fastObjectListView1");
         }
 
@@ -122,6 +123,18 @@ namespace tests
             View("treeViewTask", "\\Tasks", "File taxes");
             Assert.Equal("<b>StartDate : </b>" + new DateTime(2024, 3, 1) + "<br><b>DueDate : </b>" + new DateTime(2024, 4, 15)
                 + "<br><b>Subject : </b>File taxes<br>", Details());
+        }
+
+        [Fact]
+        public void DetailsShowTheItemsTextAsText()
+        {
+            Ui.Open(form, file = Ui.Data("markup.pst"));
+            View("treeViewContact", "\\Contacts", "Sam Smith");
+            Assert.Contains("<b>CompanyName : </b>Smith &amp; Sons<br>", Details());
+            View("treeViewCalendar", "\\Calendar", "Q&A session");
+            Assert.EndsWith("<b>Location : </b>Room 4 &amp; 5<br><b>Subject : </b>Q&amp;A session<br>", Details());
+            View("treeViewTask", "\\Tasks", "Review R&D budget");
+            Assert.EndsWith("<b>Subject : </b>Review R&amp;D budget<br>", Details());
         }
     }
 }
