@@ -90,7 +90,7 @@ namespace vMailOutlookToGmailMigration
                         }
                         else
                         {
-                            mailTemp += "temp.txt";
+                            mailTemp += "temp.html";
                             File.WriteAllText(mailTemp, HTMLFromRtf(TempMime.BodyRtf));
                         }
                         if (TempMime.MessageClass.ToLower().Contains("contact"))
@@ -575,8 +575,9 @@ namespace vMailOutlookToGmailMigration
                         }
                     } 
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message.ToString());
                 }
             }
         }
@@ -845,6 +846,7 @@ namespace vMailOutlookToGmailMigration
                 }
             }
 
+            result.Append(encodedWord.ToString());
             result.Append(parsing.ToString());
             return result.ToString();
         }

@@ -90,7 +90,7 @@ namespace tests
         public void AnRtfBodyIsConvertedToHtml()
         {
             View("treeViewMails", "\\Inbox", "Meeting notes");
-            string html = Temp("temp.txt");
+            string html = Temp("temp.html");
             Assert.Contains("Notes from the <strong>meeting</strong>.", html);
             Assert.Contains("Next steps follow.", html);
         }
